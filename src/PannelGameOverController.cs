@@ -1,0 +1,81 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PannelGameOverController : MonoBehaviour {
+	public static PannelGameOverController instance;
+	public Scrollbar[] _ScrollBar;
+	public Text[] _lbText;
+	public GameObject[] _imgNew;
+	GameController _GameController;
+	private int count;
+
+	void Awake () {
+		PannelGameOverController.instance = this;
+	}
+
+	public void Start () {
+		_GameController = GameController.instance;
+	}
+
+	/// <summary>
+	/// Fills the game-over bars relative to the best run. If the best is 0, the float division
+	/// gives NaN or infinity before the clamp.
+	/// </summary>
+	public void Load() {
+
+		_ScrollBar[(int)FootRun_MultiDerived.Score1Run].size = Mathf.Clamp((float)Data._Score1RunCurrent/(float)Data._ScoreMax1Run, 0f, 1f);
+		_lbText[(int)FootRun_MultiDerived.Score1Run].text = Data._Score1RunCurrent + "";
+
+		_ScrollBar[(int)FootRun_MultiDerived.Distance1Run].size = Mathf.Clamp((float)Data._Distance1RunCurrent/(float)Data._DistanceMax1Run, 0f, 1f);
+		_lbText[(int)FootRun_MultiDerived.Distance1Run].text = Data._Distance1RunCurrent +"m";
+
+		_lbText[(int)FootRun_MultiDerived.Coin].text = Data._CoinCurrent + "";
+		_lbText[(int)FootRun_MultiDerived.Gem].text = Data._GemCurrent + "";
+		int a = 0;
+
+		// A plain multiplier adds the DoubleUp ability level. A run multiplier adds a flat 5.
+		if (_GameController._UseItem._Multiplier)
+			a = Data._Multiplier + Data._ValueAbilities[(int)AbilitieType.DoubleUp];
+		else if (_GameController._UseItem._RunMultiplier)
+			a = Data._Multiplier + 5;
+		else 
+			a = Data._Multiplier ;
+
+		_lbText[(int)FootRun_MultiDerived.Multiplier].text = a + "x";
+
+		Data.LoadNumNew();
+
+		if(Data._SumLegendary > 0) {
+			_imgNew[0].SetActive(true);
+		} else {
+			_imgNew[0].SetActive(false);
+		}
+
+		// The counter cycles 1,2,3,4,0, so the store badge is refreshed only on one game-over in
+		// five.
+		count++;
+		if(count >= 5) {
+			count = 0;
+		}
+		PanelMenuController p = PanelMenuController.instance;
+		if(count == 1) {
+			if((Data._SumAbititi + Data._SumPower + Data._SumUniliti) > 0) {
+				_imgNew[1].SetActive(true);
+				p._IsShowNew = true;
+			} else {
+				_imgNew[1].SetActive(false);
+				p.HideStoreNew();
+				p._IsShowNew = false;
+			}
+		}
+
+	}
+
+	public void HideStoreNew() {
+		_imgNew[1].SetActive(false);
+	}
+
+	public void HideChallengeNew() {
+		_imgNew[0].SetActive(false);
+	}
+}
