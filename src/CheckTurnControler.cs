@@ -7,7 +7,7 @@ public class CheckTurnControler : MonoBehaviour {
     PatchesRandomizer _PatchRandom;
     PlayerControler player;
     private bool _IsRotation;
-    public float _angleChange = 20f;
+    public float _angleChange = 30f;
     private float _angleCount;
     private GameController _GameController;
     private TutorialManager _Tuto;
@@ -37,8 +37,8 @@ public class CheckTurnControler : MonoBehaviour {
                     if (mapscript._MapType == MapScripts.MapType.Ro_TR || mapscript._MapType == MapScripts.MapType.Ro_TT) {
                         Vector3 centerobj = mapscript._CenterObj.transform.position;
                         _angleCount += _angleChange;
-                        // With the default 20, the patch turns at counts 20, 40, 60 and 80; the
-                        // fifth frame reaches 100 and ends the turn without rotating.
+                        // With the default 30, the patch turns at counts 30, 60 and 90, 90 degrees
+                        // in all; the fourth frame reaches 120 and ends the turn without rotating.
                         if (_angleCount > 90f) {
                             player._TurnDirection = PlayerControler.StrafeDirection.straight;
                             _angleCount = 0f;

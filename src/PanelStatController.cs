@@ -10,8 +10,7 @@ public class PanelStatController : MonoBehaviour {
 	}
 
 	public void ShowStat() {
-		// This line is fixed text and is not read from saved data.
-		_ListText[(int)StatText._Multiplier1Run].text = "20x";
+		_ListText[(int)StatText._Multiplier1Run].text = Data._Multiplier + "x";
 		_ListText[(int)StatText._Max1Run_Score].text = Data._ScoreMax1Run + "";
 		_ListText[(int)StatText._Max1Run_Distance].text = Data._DistanceMax1Run + "";
 		_ListText[(int)StatText._Max1Run_Coin].text = Data._CoinMax1Run + "";

@@ -19,6 +19,8 @@ public class PowerUpController : MonoBehaviour  {
 	}
 
 	void Start () {
+		Abi = AbilitiesController.instance;
+		Uti = UtilitiesController.instance;
 		ShowPowerUp();
 	}
 
@@ -40,9 +42,8 @@ public class PowerUpController : MonoBehaviour  {
 			}
 
 			for(int i = 0; i < Data._ActivePowerUp.Length; i++) {
-				// Marks unowned power-ups that the player can afford. The comparison is strict, so
-				// an exact balance does not count.
-				if(!Data._ActivePowerUp[i] && Data._PricePowerUp[i] < Data._CoinAll) {
+				// Marks unowned power-ups that the player can afford, an exact balance included.
+				if(!Data._ActivePowerUp[i] && Data._PricePowerUp[i] <= Data._CoinAll) {
 					_listImgBtnNew[i].SetActive(true);
 				} else {
 					_listImgBtnNew[i].SetActive(false);
@@ -68,8 +69,6 @@ public class PowerUpController : MonoBehaviour  {
 	public void ReloadNew() {
 		Data.LoadNumNew();
 		LoadNew();
-		// Abi and Uti are only assigned in setTab(true), so the power tab must have been opened
-		// before this call.
 		Abi.LoadNew();
 		Uti.LoadNew();
 	}

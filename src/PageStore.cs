@@ -1,0 +1,5 @@
+public enum PageStore {
+	ABILITIES,
+	UNILITI,
+	POWER
+}
