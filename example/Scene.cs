@@ -33,9 +33,9 @@ public class Scene {
 		ChallengeController challenge = Script<ChallengeController>("PanelChallenges", false);
 		challenge._Sprite = Sprites("Claimed", 4);
 		challenge._Icon = Many<Image>("Icon", 19);
-		challenge._imgSumCollect = Objects("imgSumCollect", 1, false)[0];
+		challenge._imgSumCollect = Object("imgSumCollect", false);
 		challenge._lbSumCollect = One<Text>("lbSumCollect");
-		challenge._PopupCongation = Objects("PopupCongation", 1, false)[0];
+		challenge._PopupCongation = Object("PopupCongation", false);
 		challenge._btnCollect = Objects("btnCollect", 19, false);
 		challenge._Collect = Many<Image>("Collect", 19);
 		challenge._ScrollBar = Many<Scrollbar>("ChallengeBar", 19);
@@ -48,7 +48,7 @@ public class Scene {
 		store._lbGem = One<Text>("lbStoreGem");
 
 		PowerUpController power = Script<PowerUpController>("PanelPowerUp");
-		power._ListObjTab = new[] { Objects("PowerTabOn", 1, false)[0], Objects("PowerTabOff", 1)[0] };
+		power._ListObjTab = new[] { Object("PowerTabOn", false), Object("PowerTabOff") };
 		power._ListPriteButton = new[] { new Sprite { name = "Bought" }, new Sprite { name = "InUse" } };
 		power._ListImageButton = Many<Image>("PowerButton", Data._PricePowerUp.Length);
 		power._ListTextPrice = Many<Text>("PowerPrice", Data._PricePowerUp.Length);
@@ -60,13 +60,13 @@ public class Scene {
 		power._listImgBtnNew = Objects("PowerButtonNew", Data._PricePowerUp.Length, false);
 
 		AbilitiesController abilities = Script<AbilitiesController>("PanelAbilities");
-		abilities._ListObjTab = new[] { Objects("AbilitiesTabOn", 1)[0], Objects("AbilitiesTabOff", 1, false)[0] };
-		abilities._imgNew = Objects("AbilitiesNew", 1, false)[0];
+		abilities._ListObjTab = new[] { Object("AbilitiesTabOn"), Object("AbilitiesTabOff", false) };
+		abilities._imgNew = Object("AbilitiesNew", false);
 		abilities._lbNew = One<Text>("lbAbilitiesNew");
 
 		UtilitiesController utilities = Script<UtilitiesController>("PanelUtilities");
-		utilities._ListObjTab = new[] { Objects("UtilitiesTabOn", 1, false)[0], Objects("UtilitiesTabOff", 1)[0] };
-		utilities._imgNew = Objects("UtilitiesNew", 1, false)[0];
+		utilities._ListObjTab = new[] { Object("UtilitiesTabOn", false), Object("UtilitiesTabOff") };
+		utilities._imgNew = Object("UtilitiesNew", false);
 		utilities._lbNew = One<Text>("lbUtilitiesNew");
 
 		PannelGameOverController over = Script<PannelGameOverController>("PanelOverGame", false);
@@ -101,13 +101,13 @@ public class Scene {
 		PlayerControler player = Script<PlayerControler>("Player");
 		One<BoxCollider>("PlayerFrontCollider").transform.parent = player.transform;
 		TutorialManager tutorial = Script<TutorialManager>("TutorialManager");
-		tutorial._TurnHint = Objects("TurnHint", 1, false)[0];
+		tutorial._TurnHint = Object("TurnHint", false);
 
 		// A corner that turns right, then the patch after it, not shown until the turn is done.
 		MapScripts corner = Script<MapScripts>("CornerPatch");
 		corner._MapType = MapScripts.MapType.Ro_TR;
 		corner.transform.position = new Vector3(0, 0, 20);
-		corner._CenterObj = Objects("CornerCentre", 1)[0];
+		corner._CenterObj = Object("CornerCentre");
 		corner._CenterObj.transform.position = new Vector3(0, 0, 30);
 		corner._Finish = new GameObject("CornerFinish").transform;
 		CheckTurnControler check = Script<CheckTurnControler>("CheckTurn");
@@ -141,7 +141,11 @@ public class Scene {
 	}
 
 	static T[] Many<T>(string name, int count, bool active = true) where T : Component, new() {
-		return Enumerable.Range(0, count).Select(i => One<T>(count == 1 ? name : name + i, active)).ToArray();
+		return Enumerable.Range(0, count).Select(i => One<T>(name + i, active)).ToArray();
+	}
+
+	static GameObject Object(string name, bool active = true) {
+		return One<RectTransform>(name, active).gameObject;
 	}
 
 	static GameObject[] Objects(string name, int count, bool active = true) {
@@ -196,7 +200,7 @@ public class Scene {
 					Send(Component(words[1]), message, other);
 					return message + " on " + words[1] + " with " + words[2];
 				case "show":
-					Type type = TypeNamed(words[1]);
+					Type type = Component(words[1])?.GetType() ?? typeof(Data);
 					if(type == typeof(Data)) {
 						return "Data:\n  " + string.Join("\n  ", Fields(type, null, BindingFlags.Static | BindingFlags.Public));
 					}
