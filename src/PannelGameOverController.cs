@@ -18,15 +18,14 @@ public class PannelGameOverController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Fills the game-over bars relative to the best run. If the best is 0, the float division
-	/// gives NaN or infinity before the clamp.
+	/// Fills the game-over bars relative to the best run. A best of 0 leaves the bar empty.
 	/// </summary>
 	public void Load() {
 
-		_ScrollBar[(int)FootRun_MultiDerived.Score1Run].size = Mathf.Clamp((float)Data._Score1RunCurrent/(float)Data._ScoreMax1Run, 0f, 1f);
+		_ScrollBar[(int)FootRun_MultiDerived.Score1Run].size = Data._ScoreMax1Run > 0 ? Mathf.Clamp((float)Data._Score1RunCurrent/(float)Data._ScoreMax1Run, 0f, 1f) : 0f;
 		_lbText[(int)FootRun_MultiDerived.Score1Run].text = Data._Score1RunCurrent + "";
 
-		_ScrollBar[(int)FootRun_MultiDerived.Distance1Run].size = Mathf.Clamp((float)Data._Distance1RunCurrent/(float)Data._DistanceMax1Run, 0f, 1f);
+		_ScrollBar[(int)FootRun_MultiDerived.Distance1Run].size = Data._DistanceMax1Run > 0 ? Mathf.Clamp((float)Data._Distance1RunCurrent/(float)Data._DistanceMax1Run, 0f, 1f) : 0f;
 		_lbText[(int)FootRun_MultiDerived.Distance1Run].text = Data._Distance1RunCurrent +"m";
 
 		_lbText[(int)FootRun_MultiDerived.Coin].text = Data._CoinCurrent + "";

@@ -121,12 +121,12 @@ public class PowerUpController : MonoBehaviour  {
 
 	public void btnBuy(int index) {
 
-		if(Data._CoinAll < Data._PricePowerUp[index]) {
+		if(!Data._ActivePowerUp[index] && Data._CoinAll < Data._PricePowerUp[index]) {
 			return;
 		}
 
 		// Buying an unowned power-up charges its price and marks it owned. Pressing an owned one
-		// selects it instead.
+		// selects it instead, whatever the balance.
 		if(!Data._ActivePowerUp[index]) {
 			Data._CoinAll -= Data._PricePowerUp[index];
 		}

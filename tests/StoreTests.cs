@@ -35,6 +35,11 @@ public class StoreTests {
 		Assert.Equal("InUse", power._ListImageButton[1].sprite.name);
 		scene.Do("call PanelMainController.LoadPowerIcon");
 		Assert.Equal("PowerIcon1", PanelMainController.instance._PowerUpIcon.sprite.name);
+
+		Data._CoinAll = 0;
+		power.btnBuy(0);
+		Assert.Equal(new[] { true, false, false, false }, Data._ChoosePowerUp);
+		Assert.Equal(0, Data._CoinAll);
 	}
 
 	[Fact]
