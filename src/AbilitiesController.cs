@@ -28,8 +28,8 @@ public class AbilitiesController : MonoBehaviour {
 	}
 
 	public void LoadNew() {
-		_imgNew.SetActive(Data._SumAbititi > 0);
-		_lbNew.text = Data._SumAbititi + "";
+		_imgNew.SetActive(Data._SumAbilities > 0);
+		_lbNew.text = Data._SumAbilities + "";
 	}
 
 	public void HideNew() {

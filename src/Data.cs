@@ -14,9 +14,9 @@ public static class Data {
 	public static bool[] _ActivePowerUp;
 	public static bool[] _ChoosePowerUp;
 	public static int _SumLegendary;
-	public static int _SumAbititi;
+	public static int _SumAbilities;
 	public static int _SumPower;
-	public static int _SumUniliti;
+	public static int _SumUtilities;
 	public static int _Multiplier;
 	public static int _CoinAll;
 	public static int _GemAll;
@@ -108,16 +108,16 @@ public static class Data {
 				_SumPower++;
 			}
 		}
-		_SumAbititi = 0;
+		_SumAbilities = 0;
 		for(int i = 0; i < _PriceAbilities.Length; i++) {
 			if(_ValueAbilities[i] < 5 && _PriceAbilities[i] <= _CoinAll) {
-				_SumAbititi++;
+				_SumAbilities++;
 			}
 		}
-		_SumUniliti = 0;
+		_SumUtilities = 0;
 		for(int i = 0; i < _PriceUtilities.Length; i++) {
 			if(_PriceUtilities[i] <= _CoinAll) {
-				_SumUniliti++;
+				_SumUtilities++;
 			}
 		}
 	}

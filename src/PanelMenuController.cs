@@ -25,9 +25,9 @@ public class PanelMenuController : MonoBehaviour {
 		}
 		if(_IsShowNew) {
 			
-			if((Data._SumAbititi + Data._SumPower + Data._SumUniliti) > 0) {
+			if((Data._SumAbilities + Data._SumPower + Data._SumUtilities) > 0) {
 				_ListImgNew[1].SetActive(true);
-				_ListTextNew[1].text = (Data._SumAbititi + Data._SumPower + Data._SumUniliti) +"";
+				_ListTextNew[1].text = (Data._SumAbilities + Data._SumPower + Data._SumUtilities) +"";
 			} else {
 				_ListImgNew[1].SetActive(false);
 			}

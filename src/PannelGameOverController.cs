@@ -58,7 +58,7 @@ public class PannelGameOverController : MonoBehaviour {
 		}
 		PanelMenuController p = PanelMenuController.instance;
 		if(count == 1) {
-			if((Data._SumAbititi + Data._SumPower + Data._SumUniliti) > 0) {
+			if((Data._SumAbilities + Data._SumPower + Data._SumUtilities) > 0) {
 				_imgNew[1].SetActive(true);
 				p._IsShowNew = true;
 			} else {

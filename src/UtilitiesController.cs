@@ -28,8 +28,8 @@ public class UtilitiesController : MonoBehaviour {
 	}
 
 	public void LoadNew() {
-		_imgNew.SetActive(Data._SumUniliti > 0);
-		_lbNew.text = Data._SumUniliti + "";
+		_imgNew.SetActive(Data._SumUtilities > 0);
+		_lbNew.text = Data._SumUtilities + "";
 	}
 
 	public void HideNew() {

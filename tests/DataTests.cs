@@ -40,8 +40,8 @@ public class DataTests {
 		Data.LoadNumNew();
 		Assert.Equal(1, Data._SumLegendary);
 		Assert.Equal(1, Data._SumPower);
-		Assert.Equal(3, Data._SumAbititi);
-		Assert.Equal(5, Data._SumUniliti);
+		Assert.Equal(3, Data._SumAbilities);
+		Assert.Equal(5, Data._SumUtilities);
 	}
 
 	[Fact]

@@ -120,7 +120,7 @@ public class RunTests {
 		PanelMenuController menu = PanelMenuController.instance;
 		Data._SumLegendary = 2;
 		Data._SumPower = 1;
-		Data._SumUniliti = 3;
+		Data._SumUtilities = 3;
 
 		menu.ShowNew();
 		Assert.Equal("2", menu._ListTextNew[0].text);
