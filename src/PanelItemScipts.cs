@@ -48,24 +48,24 @@ public class PanelItemScipts : MonoBehaviour {
 			_ListItemUtilities[i].SetActive(false);
 		}
 
-		Vector3 fisrt = new Vector3(-323.7f, -423.9f, 0);
+		Vector3 first = new Vector3(-323.7f, -423.9f, 0);
 		Vector2 Size = _ListItemAbilities[0].GetComponent<RectTransform>().sizeDelta;
 		// Ability 0 has no slot: ability i is shown in slot i-1.
 		for(int i = 1; i < Data._ValueAbilities.Length; i++) {
 			
 			if(Data._ValueAbilities[i] > 0) {
 				_ListItemAbilities[i-1].SetActive(true);
-				_ListItemAbilities[i-1].GetComponent<RectTransform>().anchoredPosition = fisrt;
-				fisrt.y += Size.y;
+				_ListItemAbilities[i-1].GetComponent<RectTransform>().anchoredPosition = first;
+				first.y += Size.y;
 			}
 		}
-		fisrt = new Vector3(323.7f, -423.9f, 0);
+		first = new Vector3(323.7f, -423.9f, 0);
 
 		for(int i = 0; i < Data._NumUtilities.Length; i++) {
 			if(Data._NumUtilities[i] > 0) {
 				_ListItemUtilities[i].SetActive(true);
-				_ListItemUtilities[i].GetComponent<RectTransform>().anchoredPosition = fisrt;
-				fisrt.y += Size.y;
+				_ListItemUtilities[i].GetComponent<RectTransform>().anchoredPosition = first;
+				first.y += Size.y;
 			}
 		}
 

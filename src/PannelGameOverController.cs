@@ -22,25 +22,25 @@ public class PannelGameOverController : MonoBehaviour {
 	/// </summary>
 	public void Load() {
 
-		_ScrollBar[(int)FootRun_MultiDerived.Score1Run].size = Data._ScoreMax1Run > 0 ? Mathf.Clamp((float)Data._Score1RunCurrent/(float)Data._ScoreMax1Run, 0f, 1f) : 0f;
+		_ScrollBar[(int)FootRun_MultiDerived.Score1Run].size = Data._ScoreMax1Run > 0 ? Mathf.Clamp((float)Data._Score1RunCurrent/Data._ScoreMax1Run, 0f, 1f) : 0f;
 		_lbText[(int)FootRun_MultiDerived.Score1Run].text = Data._Score1RunCurrent + "";
 
-		_ScrollBar[(int)FootRun_MultiDerived.Distance1Run].size = Data._DistanceMax1Run > 0 ? Mathf.Clamp((float)Data._Distance1RunCurrent/(float)Data._DistanceMax1Run, 0f, 1f) : 0f;
+		_ScrollBar[(int)FootRun_MultiDerived.Distance1Run].size = Data._DistanceMax1Run > 0 ? Mathf.Clamp((float)Data._Distance1RunCurrent/Data._DistanceMax1Run, 0f, 1f) : 0f;
 		_lbText[(int)FootRun_MultiDerived.Distance1Run].text = Data._Distance1RunCurrent +"m";
 
 		_lbText[(int)FootRun_MultiDerived.Coin].text = Data._CoinCurrent + "";
 		_lbText[(int)FootRun_MultiDerived.Gem].text = Data._GemCurrent + "";
-		int a = 0;
+		int multiplier;
 
 		// A plain multiplier adds the DoubleUp ability level. A run multiplier adds a flat 5.
 		if (_GameController._UseItem._Multiplier)
-			a = Data._Multiplier + Data._ValueAbilities[(int)AbilitieType.DoubleUp];
+			multiplier = Data._Multiplier + Data._ValueAbilities[(int)AbilitieType.DoubleUp];
 		else if (_GameController._UseItem._RunMultiplier)
-			a = Data._Multiplier + 5;
+			multiplier = Data._Multiplier + 5;
 		else 
-			a = Data._Multiplier ;
+			multiplier = Data._Multiplier;
 
-		_lbText[(int)FootRun_MultiDerived.Multiplier].text = a + "x";
+		_lbText[(int)FootRun_MultiDerived.Multiplier].text = multiplier + "x";
 
 		Data.LoadNumNew();
 
