@@ -54,70 +54,68 @@ public class ChallengeController : MonoBehaviour {
 	public void OverGame() {
 		//---MarathonMan----
 		if(!Data._LegendaryActive[(int)LB.VDMarathonMan] && MarathonMan()) {
-			// The index is written as a literal and the check uses the LB enum, so the two must
-			// stay in step.
-			Data._LegendaryActive[0] = true;
+			Data._LegendaryActive[(int)LB.VDMarathonMan] = true;
 		}
 
 		//-----BigTime-----
 		if(!Data._LegendaryActive[(int)LB.VDBigTime] && BigTime()) {
-			Data._LegendaryActive[2] = true;
+			Data._LegendaryActive[(int)LB.VDBigTime] = true;
 		}
 
 		//-----RocketChange-----
 		if(!Data._LegendaryActive[(int)LB.VDRocketChange] && RocketChange()) {
-			Data._LegendaryActive[4] = true;
+			Data._LegendaryActive[(int)LB.VDRocketChange] = true;
 		}
 
 		//-----SteadyBankroll-----
 		if(!Data._LegendaryActive[(int)LB.VDSteadyBankroll] && SteadyBankroll()) {
-			Data._LegendaryActive[5] = true;
+			Data._LegendaryActive[(int)LB.VDSteadyBankroll] = true;
 		}
 
 		//-----MillionMan-----
 		if(!Data._LegendaryActive[(int)LB.VDMillionMan] && MillionMan()) {
-			Data._LegendaryActive[7] = true;
+			Data._LegendaryActive[(int)LB.VDMillionMan] = true;
 		}
 
 		//-----BreakingAMill-----
 		if(!Data._LegendaryActive[(int)LB.VDBreakingAMill] && BreakingAMill()) {
-			Data._LegendaryActive[8] = true;
+			Data._LegendaryActive[(int)LB.VDBreakingAMill] = true;
 		}
 
 		//-----AreYouSerious-----
 		if(!Data._LegendaryActive[(int)LB.VDAreYouSerious] && AreYouSerious()) {
-			Data._LegendaryActive[9] = true;
+			Data._LegendaryActive[(int)LB.VDAreYouSerious] = true;
 		}
 
 		//-----Millionaire-----
 		if(!Data._LegendaryActive[(int)LB.VDMillionaire] && Millionaire()) {
-			Data._LegendaryActive[10] = true;
+			Data._LegendaryActive[(int)LB.VDMillionaire] = true;
 		}
 
 		//-----MillionMMarch-----
 		if(!Data._LegendaryActive[(int)LB.VDMillionMMarch] && MillionMMarch()) {
-			Data._LegendaryActive[11] = true;
+			Data._LegendaryActive[(int)LB.VDMillionMMarch] = true;
 		}
 
 		//-----ReallyImpressive-----
 		if(!Data._LegendaryActive[(int)LB.VDReallyImpressive] && ReallyImpressive()) {
-			Data._LegendaryActive[13] = true;
+			Data._LegendaryActive[(int)LB.VDReallyImpressive] = true;
 		}
 
 		//-----Miles_1001000-----
 		if(!Data._LegendaryActive[(int)LB.VDMiles_1001000] && Miles_1001000()) {
-			Data._LegendaryActive[14] = true;
+			Data._LegendaryActive[(int)LB.VDMiles_1001000] = true;
 		}
 
 		//-----Billionaire-----
 		if(!Data._LegendaryActive[(int)LB.VDBillionaire] && Billionaire()) {
-			Data._LegendaryActive[16] = true;
+			Data._LegendaryActive[(int)LB.VDBillionaire] = true;
 		}
 
 		//-----Impossible-----
 
 		if(!Data._LegendaryActive[(int)LB.VDImpossible] && Impossible()) {
-			Data._LegendaryActive[18] = true;
+			Data._LegendaryActive[(int)LB.VDImpossible] = true;
 		}
 
 		// Saves even when nothing changed, so every flag in the array is persisted.
@@ -131,13 +129,13 @@ public class ChallengeController : MonoBehaviour {
 	public void Upgrade() {
 		//-----WellRound-----
 		if(!Data._LegendaryActive[(int)LB.VDWellRound] && WellRound()) {
-			Data._LegendaryActive[6] = true;
+			Data._LegendaryActive[(int)LB.VDWellRound] = true;
 		}
 
 		//-----TrulyPowerful-----
 
 		if(!Data._LegendaryActive[(int)LB.VDTrulyPowerful] && TrulyPowerful()) {
-			Data._LegendaryActive[17] = true;
+			Data._LegendaryActive[(int)LB.VDTrulyPowerful] = true;
 		}
 
 	}
