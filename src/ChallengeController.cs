@@ -397,10 +397,9 @@ public class ChallengeController : MonoBehaviour {
 	public void btnBack() {
 		UIManager UI = UIManager.instance;
 		UI.ShowPopupMenu();
-		PanelMenuController p = PanelMenuController.instance;
 		// Clears the menu's challenge badge only when nothing is left to claim.
 		if(Data._SumLegendary == 0) {
-			p.HideChallengeNew();
+			PanelMenuController.instance.HideChallengeNew();
 		}
 		UI.HidePopupPaneChallenges();
 	}

@@ -67,7 +67,7 @@ public class CheckTurnControler : MonoBehaviour {
                 } else if (player._TurnDirection == PlayerControler.StrafeDirection.left) {
                     MapScripts mapscript = _PatchRandom.goCurrentPatch.GetComponent<MapScripts>();
                     if (mapscript._MapType == MapScripts.MapType.Ro_TL || mapscript._MapType == MapScripts.MapType.Ro_TT) {
-                        Vector3 centerobj = _PatchRandom.goCurrentPatch.GetComponent<MapScripts>()._CenterObj.transform.position;
+                        Vector3 centerobj = mapscript._CenterObj.transform.position;
                         _angleCount += _angleChange;
                         if (_angleCount > 90f) {
                             player._TurnDirection = PlayerControler.StrafeDirection.straight;
@@ -110,8 +110,7 @@ public class CheckTurnControler : MonoBehaviour {
             } else {
                 // Random.Range with ints excludes the upper bound, so a flying runner picks left
                 // or right evenly.
-                int eq = Random.Range(0, 2);
-                if (eq == 0) {
+                if (Random.Range(0, 2) == 0) {
                     player._TurnDirection = PlayerControler.StrafeDirection.left;
                 } else {
                     player._TurnDirection = PlayerControler.StrafeDirection.right;

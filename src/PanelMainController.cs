@@ -19,10 +19,9 @@ public class PanelMainController : MonoBehaviour {
 			return;
 		}
 		_lbScore.text = score + "";
-		float aix = 60;
 		// Shifts the label left by 22 units per digit from a base of 60. For example, "1234" ends
 		// up at x = -28.
-		float x = aix - 22 * _lbScore.text.Length;
+		float x = 60 - 22 * _lbScore.text.Length;
 		_tfScore.anchoredPosition = new Vector3(x, -30, 0);
 	}
 
@@ -31,14 +30,13 @@ public class PanelMainController : MonoBehaviour {
 			return;
 		}
 		_lbCoin.text = coin + "";
-		float aix = 30;
-		float x = aix - 22 * _lbCoin.text.Length;
+		float x = 30 - 22 * _lbCoin.text.Length;
 		_tfCoin.anchoredPosition = new Vector3(x, -94, 0);
 	}
 
 	public void LoadPowerIcon() {
 		for(int i =0; i < Data._ChoosePowerUp.Length; i++) {
-			if (Data._ChoosePowerUp[i] == true) {
+			if (Data._ChoosePowerUp[i]) {
 				_PowerUpIcon.sprite = _ListSpritePower[i];
 				break;
 			}

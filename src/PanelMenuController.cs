@@ -47,9 +47,8 @@ public class PanelMenuController : MonoBehaviour {
 	public void btnBack() {
 	    UIManager  UI = UIManager.instance;
 	    UI.ShowPopupPanelOverGame();
-	    PannelGameOverController p = PannelGameOverController.instance;
 		if(Data._SumLegendary == 0) {
-			p.HideChallengeNew();
+			PannelGameOverController.instance.HideChallengeNew();
 		}
 	    UI.HidePopupMenu();
 	}

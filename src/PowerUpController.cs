@@ -54,8 +54,7 @@ public class PowerUpController : MonoBehaviour  {
 		}
 		p._IsShowNew = false;
 		p.HideStoreNew();
-		PannelGameOverController p1 = PannelGameOverController.instance;
-		p1.HideStoreNew();
+		PannelGameOverController.instance.HideStoreNew();
 	}
 
 	public void HideNew() {
@@ -148,8 +147,7 @@ public class PowerUpController : MonoBehaviour  {
 		}	
 		// Looks up the panel by name on every call, so the scene must contain an object named
 		// "PanelStoreState".
-		PannelStoreStateManager p = GameObject.Find("PanelStoreState").GetComponent<PannelStoreStateManager>();
-		p.setlbCoin(Data._CoinAll);
+		GameObject.Find("PanelStoreState").GetComponent<PannelStoreStateManager>().setlbCoin(Data._CoinAll);
 		Data.SavePowerUpActive();
 		Data.SaveMoney();
 		ReloadNew();
